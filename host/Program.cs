@@ -109,12 +109,12 @@ public static class Host
 
 	static void Click(string method)
 	{
-		foreach (GameObject o in Engine.objects.ToArray())
+		foreach (GameObject o in Engine.objects.FindAll(o => o.activeSelf))
 		{
 			foreach (MonoBehaviour script in o.transform.GetComponents<MonoBehaviour>())
 			{
 				MethodInfo m = script.GetType().GetMethod(method, BindingFlags.Public | BindingFlags.Instance, Type.EmptyTypes);
-				if (m != null && o.activeSelf)
+				if (m != null)
 				{
 					m.Invoke(script, null);
 					return;
