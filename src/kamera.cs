@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Camera that keeps its starting offset from target2; both BGM.taipu branches do the same, so
-/// target is not read.
+/// Camera that keeps its starting offset from the character that BGM.taipu selects: target2 for
+/// the uniform character, target for the normal one.
 /// </summary>
 public class kamera : MonoBehaviour {
 	
@@ -17,7 +17,7 @@ public class kamera : MonoBehaviour {
 			// The offset is taken at Start, so the camera's scene placement fixes the framing.
 			offset = GetComponent<Transform>().position - target2.transform.position;
 		} else {
-			offset = GetComponent<Transform>().position - target2.transform.position;
+			offset = GetComponent<Transform>().position - target.transform.position;
 		}
 	}
 
@@ -26,7 +26,7 @@ public class kamera : MonoBehaviour {
 		if (BGM.taipu == 1) {
 			GetComponent<Transform>().position = target2.transform.position + offset;
 		} else {
-			GetComponent<Transform>().position = target2.transform.position + offset;
+			GetComponent<Transform>().position = target.transform.position + offset;
 		}
 	}
 }

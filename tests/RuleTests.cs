@@ -195,7 +195,6 @@ public class RuleTests : Play
 	[Fact]
 	public void CamerasFollowTheChosenCharacterAndThePlatformSwings()
 	{
-		BGM.taipu = 1;
 		Load("Stage1-1");
 		float yuka = GameObject.Find("UgokuYuka").transform.position.x;
 		Type("right 1");
