@@ -23,9 +23,7 @@ public class jikann : MonoBehaviour {
     // 初期化
     void Start()
     {
-		// A run that crosses midnight makes now smaller than starttime and gives a negative
-		// duration.
-		starttime = ((DateTime.Now.Hour * 60 * 60 * 1000) + (DateTime.Now.Minute * 60 * 1000) + (DateTime.Now.Second * 1000) + (DateTime.Now.Millisecond));
+		starttime = (int)DateTime.Now.TimeOfDay.TotalMilliseconds;
 		funn = 0;
 		byou = 0;
     }
@@ -35,7 +33,11 @@ public class jikann : MonoBehaviour {
 		// While kuria is 1, now is held, so the shown time stays frozen.
 		if (yunikonn.kuria == 1) {
 		} else {
-			now = ((DateTime.Now.Hour * 60 * 60 * 1000) + (DateTime.Now.Minute * 60 * 1000) + (DateTime.Now.Second * 1000) + (DateTime.Now.Millisecond));
+			now = (int)DateTime.Now.TimeOfDay.TotalMilliseconds;
+			// After midnight the clock starts again from 0, so a day is added.
+			if (now < starttime) {
+				now += 24 * 60 * 60 * 1000;
+			}
 		}
 		if (taitoru.toosi < 1) {
 			duration = (now - starttime) / 1000; 

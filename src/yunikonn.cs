@@ -566,7 +566,7 @@ public class yunikonn : MonoBehaviour
 			kuriag = 1;
 			Invoke ("Kuria", 0.2f);
 		}
-		else if (other.gameObject.tag =="aka") {
+		else if (other.gameObject.tag =="aka" && si == 0 && kuriag == 0) {
 			oto4.Stop();
 			oto1.Play ();
 			animator.SetTrigger ("sibou");

@@ -154,8 +154,12 @@ public class JobTests : Play
 	{
 		PlayerPrefs.SetInt("ScoreA1", 100);
 		Load("Stage1-1");
+		// The goal's push carries the character into a trigger hazard: the clear holds.
+		GameObject.Find("ana").transform.position = new Vector3(24, 0.5f, 0);
 		Clear();
 		Assert.Contains("animate player kuria", events);
+		Assert.DoesNotContain("animate player sibou", events);
+		Assert.Single(events, "scene Stage1-1");
 		Assert.True(Shown("kuriaPanel"));
 		Assert.Equal("Higeh Score!", Text("Texthigth"));
 		Assert.True(PlayerPrefs.GetInt("ScoreA1") < 100);
