@@ -3,11 +3,11 @@ using System.Threading;
 using UnityEngine;
 using Xunit;
 
-// One test a job of the plan, J1-J16, typed at the host's own scenes.
+// One test for each job of the game, typed at the host's own scenes.
 public class JobTests : Play
 {
 	[Fact]
-	public void J1_TitleLoadsWithItsMusicHighScoreAndSavedCharacter()
+	public void TitleLoadsWithItsMusicHighScoreAndSavedCharacter()
 	{
 		Load("taitoru");
 		Assert.Contains("play BGM(Clone) 1", events);
@@ -17,7 +17,7 @@ public class JobTests : Play
 	}
 
 	[Fact]
-	public void J2_TitleCursorWrapsOverFourItems()
+	public void TitleCursorWrapsOverFourItems()
 	{
 		Load("taitoru");
 		Type("up");
@@ -31,7 +31,7 @@ public class JobTests : Play
 	}
 
 	[Fact]
-	public void J3_CharacterChoiceIsSavedRestoredAndFollowed()
+	public void CharacterChoiceIsSavedRestoredAndFollowed()
 	{
 		Load("taitoru");
 		Type("right");
@@ -50,7 +50,7 @@ public class JobTests : Play
 	[InlineData("down", "scene settei")]
 	[InlineData("down;down", "quit")]
 	[InlineData("up", "url http://www.amazon.co.jp/")]
-	public void J4_TitleConfirmOpensTheItem(string moves, string result)
+	public void TitleConfirmOpensTheItem(string moves, string result)
 	{
 		Load("taitoru");
 		Type(moves.Split(';'));
@@ -59,7 +59,7 @@ public class JobTests : Play
 	}
 
 	[Fact]
-	public void J5_ShareButtonOpensTheShareUrl()
+	public void ShareButtonOpensTheShareUrl()
 	{
 		Load("taitoru");
 		Type("click OnStartButtonClicked");
@@ -68,7 +68,7 @@ public class JobTests : Play
 	}
 
 	[Fact]
-	public void J6_SettingsToggleTheKeyLayoutAndGoBack()
+	public void SettingsToggleTheKeyLayoutAndGoBack()
 	{
 		Load("settei");
 		Type("z");
@@ -84,7 +84,7 @@ public class JobTests : Play
 	}
 
 	[Fact]
-	public void J7_StageSelectShowsBestTimesUnlocksRowsAndStartsTheLevel()
+	public void StageSelectShowsBestTimesUnlocksRowsAndStartsTheLevel()
 	{
 		PlayerPrefs.SetInt("ScoreA1", 70);
 		PlayerPrefs.SetInt("ScoreA2", 6000);
@@ -102,7 +102,7 @@ public class JobTests : Play
 	}
 
 	[Fact]
-	public void J8_UnlockedWorldsSwitchByArrowsAndTheUraButton()
+	public void UnlockedWorldsSwitchByArrowsAndTheUraButton()
 	{
 		PlayerPrefs.SetInt("ScoreA4", 30);
 		Load("StageA");
@@ -116,7 +116,7 @@ public class JobTests : Play
 	}
 
 	[Fact]
-	public void J9_CharacterRunsFacesJumpsAndDashesWithEffects()
+	public void CharacterRunsFacesJumpsAndDashesWithEffects()
 	{
 		Load("Stage1-1");
 		Type("right 0.3");
@@ -139,7 +139,7 @@ public class JobTests : Play
 	}
 
 	[Fact]
-	public void J10_RunningIntoTheHazardKillsAndRestartsTheLevel()
+	public void RunningIntoTheHazardKillsAndRestartsTheLevel()
 	{
 		Load("Stage1-1");
 		Type("right 0.9", "0.5");
@@ -150,7 +150,7 @@ public class JobTests : Play
 	}
 
 	[Fact]
-	public void J11_GoalShowsTheClearPanelAndSavesALowerBestTime()
+	public void GoalShowsTheClearPanelAndSavesALowerBestTime()
 	{
 		PlayerPrefs.SetInt("ScoreA1", 100);
 		Load("Stage1-1");
@@ -166,7 +166,7 @@ public class JobTests : Play
 	}
 
 	[Fact]
-	public void J12_LevelClockCountsWallClockSecondsAndAllPlayCountsDown()
+	public void LevelClockCountsWallClockSecondsAndAllPlayCountsDown()
 	{
 		Load("Stage1-1");
 		Assert.Equal("Time 00:00", Text("TaimeLabel"));
@@ -188,7 +188,7 @@ public class JobTests : Play
 	[InlineData("right", "text1", "scene Stage1-2")]
 	[InlineData("up", "text3", "url http://twitter.com/intent/tweet?text=")]
 	[InlineData("down", "text4", "scene StageA")]
-	public void J13_ClearMenuFlashesTheChoiceThenActs(string key, string text, string result)
+	public void ClearMenuFlashesTheChoiceThenActs(string key, string text, string result)
 	{
 		Load("Stage1-1");
 		Clear();
@@ -202,7 +202,7 @@ public class JobTests : Play
 	[Theory]
 	[InlineData("escape", "Stage1-3")]
 	[InlineData("backspace", "StageA")]
-	public void J14_PauseKeysRestartOrGiveUp(string key, string scene)
+	public void PauseKeysRestartOrGiveUp(string key, string scene)
 	{
 		Load("Stage1-3");
 		events.Clear();
@@ -211,7 +211,7 @@ public class JobTests : Play
 	}
 
 	[Fact]
-	public void J15_OneMusicObjectLivesAcrossScenesAndEachStartsItsTrack()
+	public void OneMusicObjectLivesAcrossScenesAndEachStartsItsTrack()
 	{
 		Load("taitoru");
 		Type("z", "0.5", "z", "0.5");
@@ -223,7 +223,7 @@ public class JobTests : Play
 	}
 
 	[Fact]
-	public void J16_TitleCameraTurnsWithTheAxes()
+	public void TitleCameraTurnsWithTheAxes()
 	{
 		Load("taitoru");
 		Type("right 0.5");
