@@ -184,7 +184,7 @@ public class taitoru : MonoBehaviour
 				{
 					base.enabled = false;
 				}
-				base.Invoke("ReturnToTitle", 0.4f);
+				base.Invoke("Quit", 0.4f);
 			}
 			else if (taitoru.iti == 4)
 			{
@@ -221,7 +221,7 @@ public class taitoru : MonoBehaviour
 		BGM.sutesere();
 	}
 
-	private void ReturnToTitle()
+	private void Quit()
 	{
 		Application.Quit();
 	}

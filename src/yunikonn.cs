@@ -250,7 +250,7 @@ public class yunikonn : MonoBehaviour
 			// Disabling the component stops further Update calls, so the key cannot queue the
 			// scene change twice during the delay.
 			enabled = false;
-			Invoke("ReturnToTitle", 0.4f);
+			Invoke("Restart", 0.4f);
 		}
 		if (Input.GetKeyDown ("backspace") || Input.GetButtonDown("Fire8")) {
 			oto1.Play ();
@@ -509,13 +509,13 @@ public class yunikonn : MonoBehaviour
 			si = 1f;
 			moveDirection.y = 10f;
 			sioto = 1;
-			// Despite the name, this reloads the current scene. The listed stages and the final
-			// else load the same scene.
-			Invoke("ReturnToTitle", 0.3f);
+			// Restart reloads the current scene: the listed stages and the final else load the
+			// same scene.
+			Invoke("Restart", 0.3f);
 			}
 		}
 
-		void ReturnToTitle () {
+		void Restart () {
 		taitoru.timekei = jikann.Score;
 		if(Application.loadedLevelName == "Stage1-1"){
 
@@ -574,7 +574,7 @@ public class yunikonn : MonoBehaviour
 			si = 1f;
 			moveDirection.y = 10f;
 			sioto = 1;
-			Invoke("ReturnToTitle", 0.3f);
+			Invoke("Restart", 0.3f);
 		}
 	}
 	void Kuria(){
