@@ -766,7 +766,7 @@ public class BGM : MonoBehaviour {
     /// <summary>
     /// Prefix for the share link; the message is appended URL-escaped.
     /// </summary>
-    const string TOWEET_URL = "http://twitter.com/intent/tweet?text=";
+    const string TWEET_URL = "http://twitter.com/intent/tweet?text=";
 
 	
 	/// <summary>
@@ -793,53 +793,53 @@ public class BGM : MonoBehaviour {
 
 
 			if (jikann.timeover == 1) {
-				Application.ExternalEval (string.Format ("window.open('{0}','_blank')", TOWEET_URL + WWW.EscapeURL (Application.loadedLevelName + "まで到達！（All Playモード）  http://suw-game.example/SUW.html #スーパーユニティちゃんワールド")));
+				Application.ExternalEval (string.Format ("window.open('{0}','_blank')", TWEET_URL + WWW.EscapeURL (Application.loadedLevelName + "まで到達！（All Playモード）  http://suw-game.example/SUW.html #スーパーユニティちゃんワールド")));
 
 			}else if (taitoru.toosi > 0 && yunikonn.rasu == 1 && Application.loadedLevelName == "Stage1-4") {
 
 
-				Application.ExternalEval (string.Format ("window.open('{0}','_blank')", TOWEET_URL + WWW.EscapeURL ("ワールド１のAll Playモードを" + label + "でクリアしたよ！ 【タイム " + jikann.kiroku + "】 http://suw-game.example/SUW.html #スーパーユニティちゃんワールド")));
+				Application.ExternalEval (string.Format ("window.open('{0}','_blank')", TWEET_URL + WWW.EscapeURL ("ワールド１のAll Playモードを" + label + "でクリアしたよ！ 【タイム " + jikann.kiroku + "】 http://suw-game.example/SUW.html #スーパーユニティちゃんワールド")));
 
 			}else if(taitoru.toosi > 0 && yunikonn.rasu == 1 && Application.loadedLevelName == "UraStage1-4"){
 				
 
 				
-				Application.ExternalEval (string.Format ("window.open('{0}','_blank')", TOWEET_URL + WWW.EscapeURL ("裏ワールド１のAll Playモードを" + label + "でクリアしたよ！ 【タイム " + jikann.kiroku + "】 http://suw-game.example/SUW.html #スーパーユニティちゃんワールド")));
+				Application.ExternalEval (string.Format ("window.open('{0}','_blank')", TWEET_URL + WWW.EscapeURL ("裏ワールド１のAll Playモードを" + label + "でクリアしたよ！ 【タイム " + jikann.kiroku + "】 http://suw-game.example/SUW.html #スーパーユニティちゃんワールド")));
 				
 			}else if (taitoru.toosi > 0 && yunikonn.rasu == 1 && Application.loadedLevelName == "Stage2-4") {
 				
 
 				
-				Application.ExternalEval (string.Format ("window.open('{0}','_blank')", TOWEET_URL + WWW.EscapeURL ("ワールド２のAll Playモードを" + label + "でクリアしたよ！ 【タイム " + jikann.kiroku + "】 http://suw-game.example/SUW.html #スーパーユニティちゃんワールド")));
+				Application.ExternalEval (string.Format ("window.open('{0}','_blank')", TWEET_URL + WWW.EscapeURL ("ワールド２のAll Playモードを" + label + "でクリアしたよ！ 【タイム " + jikann.kiroku + "】 http://suw-game.example/SUW.html #スーパーユニティちゃんワールド")));
 				
 			}else if(taitoru.toosi > 0 && yunikonn.rasu == 1 && Application.loadedLevelName == "UraStage2-4"){
 				
 
 				
-				Application.ExternalEval (string.Format ("window.open('{0}','_blank')", TOWEET_URL + WWW.EscapeURL ("裏ワールド２のAll Playモードを" + label + "でクリアしたよ！ 【タイム " + jikann.kiroku + "】 http://suw-game.example/SUW.html #スーパーユニティちゃんワールド")));
+				Application.ExternalEval (string.Format ("window.open('{0}','_blank')", TWEET_URL + WWW.EscapeURL ("裏ワールド２のAll Playモードを" + label + "でクリアしたよ！ 【タイム " + jikann.kiroku + "】 http://suw-game.example/SUW.html #スーパーユニティちゃんワールド")));
 				
 			}else if (taitoru.toosi > 0 && yunikonn.rasu == 1 && Application.loadedLevelName == "Stage3-4") {
 				
 
 				
-				Application.ExternalEval (string.Format ("window.open('{0}','_blank')", TOWEET_URL + WWW.EscapeURL ("ワールド３のAll Playモードを" + label + "でクリアしたよ！ 【タイム " + jikann.kiroku + "】 http://suw-game.example/SUW.html #スーパーユニティちゃんワールド")));
+				Application.ExternalEval (string.Format ("window.open('{0}','_blank')", TWEET_URL + WWW.EscapeURL ("ワールド３のAll Playモードを" + label + "でクリアしたよ！ 【タイム " + jikann.kiroku + "】 http://suw-game.example/SUW.html #スーパーユニティちゃんワールド")));
 				
 			}else if(taitoru.toosi > 0 && yunikonn.rasu == 1 && Application.loadedLevelName == "UraStage3-4"){
 				
 
 				
-				Application.ExternalEval (string.Format ("window.open('{0}','_blank')", TOWEET_URL + WWW.EscapeURL ("裏ワールド３のAll Playモードを" + label + "でクリアしたよ！ 【タイム " + jikann.kiroku + "】 http://suw-game.example/SUW.html #スーパーユニティちゃんワールド")));
+				Application.ExternalEval (string.Format ("window.open('{0}','_blank')", TWEET_URL + WWW.EscapeURL ("裏ワールド３のAll Playモードを" + label + "でクリアしたよ！ 【タイム " + jikann.kiroku + "】 http://suw-game.example/SUW.html #スーパーユニティちゃんワールド")));
 				
 			}else if (playsuteji == 1) {
 				
 
 				
-				Application.ExternalEval (string.Format ("window.open('{0}','_blank')", TOWEET_URL + WWW.EscapeURL (Application.loadedLevelName + "を" + label + "でクリアしたよ！＜裏＞【タイム " + jikann.kiroku + "】  http://suw-game.example/SUW.html #スーパーユニティちゃんワールド")));
+				Application.ExternalEval (string.Format ("window.open('{0}','_blank')", TWEET_URL + WWW.EscapeURL (Application.loadedLevelName + "を" + label + "でクリアしたよ！＜裏＞【タイム " + jikann.kiroku + "】  http://suw-game.example/SUW.html #スーパーユニティちゃんワールド")));
 
 			} else {
 
 
-				Application.ExternalEval (string.Format ("window.open('{0}','_blank')", TOWEET_URL + WWW.EscapeURL (Application.loadedLevelName + "を" + label + "でクリアしたよ！ 【タイム " + jikann.kiroku + "】  http://suw-game.example/SUW.html #スーパーユニティちゃんワールド")));
+				Application.ExternalEval (string.Format ("window.open('{0}','_blank')", TWEET_URL + WWW.EscapeURL (Application.loadedLevelName + "を" + label + "でクリアしたよ！ 【タイム " + jikann.kiroku + "】  http://suw-game.example/SUW.html #スーパーユニティちゃんワールド")));
 
 
 
@@ -856,52 +856,52 @@ public class BGM : MonoBehaviour {
 
 				
 				
-				Application.OpenURL("http://twitter.com/intent/tweet?text=" + WWW.EscapeURL(Application.loadedLevelName + "まで到達！（All Playモード）  http://suw-game.example/SUW.html #スーパーユニティちゃんワールド"));
+				Application.OpenURL(TWEET_URL + WWW.EscapeURL(Application.loadedLevelName + "まで到達！（All Playモード）  http://suw-game.example/SUW.html #スーパーユニティちゃんワールド"));
 				
 
 			}else if (taitoru.toosi > 0 && yunikonn.rasu == 1 && Application.loadedLevelName == "Stage1-4") {
 				
 				
 				
-				Application.OpenURL("http://twitter.com/intent/tweet?text=" + WWW.EscapeURL("ワールド１のAll Playモードを" + label + "でクリアしたよ！ 【タイム " + jikann.kiroku + "】 http://suw-game.example/SUW.html #スーパーユニティちゃんワールド"));
+				Application.OpenURL(TWEET_URL + WWW.EscapeURL("ワールド１のAll Playモードを" + label + "でクリアしたよ！ 【タイム " + jikann.kiroku + "】 http://suw-game.example/SUW.html #スーパーユニティちゃんワールド"));
 				
 			}else if(taitoru.toosi > 0 && yunikonn.rasu == 1 && Application.loadedLevelName == "UraStage1-4"){
 				
 				
-				Application.OpenURL("http://twitter.com/intent/tweet?text=" + WWW.EscapeURL("裏ワールド１のAll Playモードを" + label + "でクリアしたよ！ 【タイム " + jikann.kiroku + "】 http://suw-game.example/SUW.html #スーパーユニティちゃんワールド"));
+				Application.OpenURL(TWEET_URL + WWW.EscapeURL("裏ワールド１のAll Playモードを" + label + "でクリアしたよ！ 【タイム " + jikann.kiroku + "】 http://suw-game.example/SUW.html #スーパーユニティちゃんワールド"));
 				
 			}else if (taitoru.toosi > 0 && yunikonn.rasu == 1 && Application.loadedLevelName == "Stage2-4") {
 				
 				
-				Application.OpenURL("http://twitter.com/intent/tweet?text=" + WWW.EscapeURL("ワールド２のAll Playモードを" + label + "でクリアしたよ！ 【タイム " + jikann.kiroku + "】 http://suw-game.example/SUW.html #スーパーユニティちゃんワールド"));
+				Application.OpenURL(TWEET_URL + WWW.EscapeURL("ワールド２のAll Playモードを" + label + "でクリアしたよ！ 【タイム " + jikann.kiroku + "】 http://suw-game.example/SUW.html #スーパーユニティちゃんワールド"));
 				
 			}else if(taitoru.toosi > 0 && yunikonn.rasu == 1 && Application.loadedLevelName == "UraStage2-4"){
 				
 				
-				Application.OpenURL("http://twitter.com/intent/tweet?text=" + WWW.EscapeURL("裏ワールド２のAll Playモードを" + label + "でクリアしたよ！ 【タイム " + jikann.kiroku + "】 http://suw-game.example/SUW.html #スーパーユニティちゃんワールド"));
+				Application.OpenURL(TWEET_URL + WWW.EscapeURL("裏ワールド２のAll Playモードを" + label + "でクリアしたよ！ 【タイム " + jikann.kiroku + "】 http://suw-game.example/SUW.html #スーパーユニティちゃんワールド"));
 				
 			}else if (taitoru.toosi > 0 && yunikonn.rasu == 1 && Application.loadedLevelName == "Stage3-4") {
 				
 				
-				Application.OpenURL("http://twitter.com/intent/tweet?text=" + WWW.EscapeURL("ワールド３のAll Playモードを" + label + "でクリアしたよ！ 【タイム " + jikann.kiroku + "】 http://suw-game.example/SUW.html #スーパーユニティちゃんワールド"));
+				Application.OpenURL(TWEET_URL + WWW.EscapeURL("ワールド３のAll Playモードを" + label + "でクリアしたよ！ 【タイム " + jikann.kiroku + "】 http://suw-game.example/SUW.html #スーパーユニティちゃんワールド"));
 				
 			}else if(taitoru.toosi > 0 && yunikonn.rasu == 1 && Application.loadedLevelName == "UraStage3-4"){
 				
 				
-				Application.OpenURL("http://twitter.com/intent/tweet?text=" + WWW.EscapeURL("裏ワールド３のAll Playモードを" + label + "でクリアしたよ！ 【タイム " + jikann.kiroku + "】 http://suw-game.example/SUW.html #スーパーユニティちゃんワールド"));
+				Application.OpenURL(TWEET_URL + WWW.EscapeURL("裏ワールド３のAll Playモードを" + label + "でクリアしたよ！ 【タイム " + jikann.kiroku + "】 http://suw-game.example/SUW.html #スーパーユニティちゃんワールド"));
 				
 			}else if(playsuteji == 1 || playsuteji == 3 || playsuteji == 5){
 				
 				
 				
-				Application.OpenURL("http://twitter.com/intent/tweet?text=" + WWW.EscapeURL(Application.loadedLevelName + "を" + label + "でクリアしたよ！＜裏＞【タイム " + jikann.kiroku + "】  http://suw-game.example/SUW.html #スーパーユニティちゃんワールド"));
+				Application.OpenURL(TWEET_URL + WWW.EscapeURL(Application.loadedLevelName + "を" + label + "でクリアしたよ！＜裏＞【タイム " + jikann.kiroku + "】  http://suw-game.example/SUW.html #スーパーユニティちゃんワールド"));
 			
 				
 			}else{
 
 
 			
-			Application.OpenURL("http://twitter.com/intent/tweet?text=" + WWW.EscapeURL(Application.loadedLevelName + "を" + label + "でクリアしたよ！ 【タイム " + jikann.kiroku + "】  http://suw-game.example/SUW.html #スーパーユニティちゃんワールド"));
+			Application.OpenURL(TWEET_URL + WWW.EscapeURL(Application.loadedLevelName + "を" + label + "でクリアしたよ！ 【タイム " + jikann.kiroku + "】  http://suw-game.example/SUW.html #スーパーユニティちゃんワールド"));
 		
 		}
 		}
