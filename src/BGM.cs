@@ -398,8 +398,8 @@ public class BGM : MonoBehaviour {
 				
 				senntaku = 3;
 				
-				mojikesi()
-;				
+				mojikesi();
+				
 			}else if(Input.GetKey("down") || Input.GetAxis ("axis4") >= 1 || Input.GetAxis ("7thaxis") >= 1 || Input.GetKeyDown("s")){
 				
 				

@@ -9,8 +9,7 @@ public class BGMk : MonoBehaviour {
 
 	void Start()
 	{
-		var temp = GameObject.Find("target");
-		if (temp == null)
+		if (GameObject.Find("target") == null)
 		{
 			Instantiate(target);
 		}

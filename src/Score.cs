@@ -201,7 +201,7 @@ public class Score : MonoBehaviour
 		if (byou < 10) {
 			label += "0";
 		}
-		label += byou + "";
+		label += byou;
 
 		// 「経過時間」の数値を表示用の文字列にする（例：「01:10」）
 		label = "Time " + label;

@@ -80,22 +80,22 @@ public class jikann : MonoBehaviour {
 		if (byou < 10) {
 			label += "0";
 		}
-		label += byou + "";
+		label += byou;
 		kiroku = label;
         // 「経過時間」の数値を画面に表示（例：「01:10」）
         label = "Time " + label;
 		// TaimeLabel stops updating once kuria is set; TaimeLabel2 keeps refreshing.
 		if (yunikonn.kuria == 0) {
-			TaimeLabel.text = label.ToString ();    
+			TaimeLabel.text = label;
 		}
-		TaimeLabel2.text = label.ToString ();   
+		TaimeLabel2.text = label;
     }
 
 	void OnGUI() {
 		// stringを連結してlabel生成
 		GUI.color = Color.black;
 		string label = "Time";
-		label = label + " " + (duration / 1000) + "";
+		label = label + " " + (duration / 1000);
 	}
 
 	void jikanngire(){

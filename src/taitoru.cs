@@ -55,7 +55,6 @@ public class taitoru : MonoBehaviour
 		}
 		this.Guikousinn();
 		taitoru.modonasi = 0;
-		PlayerPrefs.GetInt("kiisuta", 0);
 		this.highScoreLabel.text = "High Score : " + PlayerPrefs.GetInt("HighScore") + "m";
 	}
 
@@ -68,7 +67,7 @@ public class taitoru : MonoBehaviour
 		}
 		if (Application.loadedLevelName == "taitoru")
 		{
-			this.koumokusuu = ((BGM.bann != 0) ? 4 : 4);
+			this.koumokusuu = 4;
 		}
 		else
 		{
@@ -444,8 +443,7 @@ public class taitoru : MonoBehaviour
 		}
 		if (BGM.bann == 1)
 		{
-			string url = "http://twitter.com/intent/tweet?text=" + WWW.EscapeURL("プレイなう。高速横スクロールアクション http://game-site.example/SUW.html #スーパーユニティちゃんワールド");
-			Application.OpenURL(url);
+			Application.OpenURL("http://twitter.com/intent/tweet?text=" + WWW.EscapeURL("プレイなう。高速横スクロールアクション http://game-site.example/SUW.html #スーパーユニティちゃんワールド"));
 		}
 	}
 }

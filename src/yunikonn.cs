@@ -232,8 +232,8 @@ public class yunikonn : MonoBehaviour
 		if( byou < 10 ){
 			timeText += "0";	
 		}
-		timeText = "Hight Score "+ timeText + byou + string.Empty;
-		hai.text = timeText.ToString ();
+		timeText = "Hight Score "+ timeText + byou;
+		hai.text = timeText;
 	}
 	
 	// Update is called once per frame　現在所属　アップディト
