@@ -32,40 +32,40 @@ public class yunikonn : MonoBehaviour
 	public float gravity;   //重力の強さです
 	public float speedZ;    //横への移動最大速度です
 	public float speedJump; //ジャンプ力です
-	public GameObject effectPrefab;//ゆなこのハシルエフェクトの鏡石
-	public GameObject effectPrefab2;//ゆなこのジャンプエフェクトの鏡石
-	public GameObject effectPrefab3;//ゆなこがやられちゃった時のエフェクトの鏡石
+	public GameObject effectPrefab;//ゆなこのハシルエフェクトのプレハブ
+	public GameObject effectPrefab2;//ゆなこのジャンプエフェクトのプレハブ
+	public GameObject effectPrefab3;//ゆなこがやられちゃった時のエフェクトのプレハブ
 	public Vector3 effectRotation;//ゆなこのエフェクトの首をふる量
 
-	public GameObject kuriaPanel;//クリアしたときに出てくるものの鏡石
-	public GameObject gaido;//キーひょう示すものの鏡石
-	public GameObject gaido2;//キーひょう示すものの鏡石
-	public GameObject deru;//DLC特典見つけたと示すものの鏡石
+	public GameObject kuriaPanel;//クリアしたときに出てくるパネル
+	public GameObject gaido;//クリアメニューのキー表示
+	public GameObject gaido2;//All Playの最後のステージで代わりに出るキー表示
+	public GameObject deru;//DLC特典（裏ワールド）を見つけたと示すもの
 
 	public Text hai;
 	public Text Texthigth;
 
 	private float muki;//ゆなこの向き
 	private float Yiti;//Y座標の記録
-	private float hasi;//はしることしている間は減速や方向転換禁止にするための置き
-	private float hasi2;//困って、ジャンプ押した時にハシルことも出来るようにするための暴挙参照の置きを加えた
-	private float hasi3;//二段ジャンプ禁止するための置き
-	private int nidann;//二段ジャンプ可能判定してるの鏡石
-	private int jyannOK;//二段ジャンプ禁止してたらジャンプ入力出来なくするものの暴挙枝大きさ
+	private float hasi;//走っている間は減速や方向転換を禁止するためのフラグ
+	private float hasi2;//ダッシュの入力を覚えておき、走れるようになったら走らせるためのフラグ
+	private float hasi3;//ダッシュしてから0.3秒の間は1以上、その間のジャンプは大ジャンプ
+	private int nidann;//二段ジャンプ可能判定
+	private int jyannOK;//1のときだけジャンプ入力を受け付ける
 	private int haihai;//どっちのボタンでジャンプするか
-	private float dai;//ゆなこはさかさま判定
+	private float dai;//大ジャンプで上がっている間は1、ジャンプエフェクトを出す
 
-	public float si;//音の繰り返しを止めるためのコンドの生死をとつける
+	public float si;//やられたかクリアしたら1、操作と二度目のやられを止める
 	public static float rasu;
 
 	private int duration;//ハイスコアを計算する
 	private int funn;//ハイスコアを計算する
 	private int byou;//ハイスコアを計算する
 
-	public static int sioto;//場魔法スター的時に一で出ます　魔法スターはこれを検出し場合、死亡的表示に出する
-	public static int kuria;//コンドのカリアー上がりを表示やめように
-	public static int kuria2;//コンドのカリアー上がりを表示やめ止めように	
-	public static int kuriag;//コンドのカリアー上がりを表示やめ止めようにゴールにあたったら不死身になるための震度
+	public static int sioto;//やられたら1、BGMがこれを見てやられた音を鳴らし0に戻す
+	public static int kuria;//クリアか時間切れで1、音楽と時計を止める
+	public static int kuria2;//クリアか時間切れのパネルが出たら1、操作を止めてメニューを受け付ける
+	public static int kuriag;//ゴールにあたったら1、それからはやられない
 	public static int HiScore;
 
 	public static int saisei;
@@ -236,7 +236,7 @@ public class yunikonn : MonoBehaviour
 		hai.text = timeText;
 	}
 	
-	// Update is called once per frame　現在所属　アップディト
+	// Update is called once per frame
 	void Update ()
 	{
 
@@ -367,7 +367,7 @@ public class yunikonn : MonoBehaviour
 			}
 		}
 		else if (controller.isGrounded && hasi == 0f){
-			moveDirection.z = 0;	 //コードの大きさの苦肉の策何かが大きさ解じて見たいですが こんな感じだと書いてくれない
+			moveDirection.z = 0;	 //何も押していなければ地上で止まる
 		}
 		else if(hasi == 0){
 			moveDirection.z = 0;
